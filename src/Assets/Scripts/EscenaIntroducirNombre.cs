@@ -1,0 +1,104 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class EscenaIntroducirNombre : MonoBehaviour
+{
+	private bool boton_guardar_configuracion_pulsado;
+
+	public GUIText guitext_boton_guardar_configuracion;
+
+	public GUITexture boton_guardar_configuracion;
+
+	private string texto_textfield;
+
+	private BarraMenu script_barra_menu;
+
+	public GUIText titulo;
+
+	public GUISkin mi_skin;
+
+	public GUIText nombre_piloto_grande;
+
+	private AudioSource efecto_sonido_boton;
+
+	private Vector2 input_position;
+
+	private bool cargando_escena;
+
+	public EscenaIntroducirNombre()
+	{
+		texto_textfield = string.Empty;
+	}
+
+	public virtual void Awake()
+	{
+		nombre_piloto_grande.text = PlayerPrefs.GetString("NombrePiloto", "---");
+		efecto_sonido_boton = (AudioSource)GetComponent(typeof(AudioSource));
+		EstablecerParametrosOnGUI();
+	}
+
+	public virtual void Start()
+	{
+		AjustarGUI();
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		int num = 0;
+		while (num < Input.touchCount)
+		{
+			if (Input.GetTouch(num).phase == TouchPhase.Began)
+			{
+				input_position = Input.GetTouch(num).position;
+				if (boton_guardar_configuracion.HitTest(input_position))
+				{
+					boton_guardar_configuracion_pulsado = true;
+				}
+			}
+			num++;
+		}
+		nombre_piloto_grande.text = texto_textfield;
+		if (Input.touchCount == 0 && boton_guardar_configuracion_pulsado == flag)
+		{
+			boton_guardar_configuracion_pulsado = false;
+			PlayerPrefs.SetString("NombrePiloto", texto_textfield);
+			StartCoroutine(CargarEscena("MENU_PRINCIPAL"));
+		}
+	}
+
+	public virtual void AjustarGUI()
+	{
+		titulo.text = TextoJuego.nombre_del_piloto;
+		guitext_boton_guardar_configuracion.text = TextoJuego.boton_guardar_configuracion;
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.skin = mi_skin;
+		GUILayout.BeginArea(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.5f, Screen.width, (float)Screen.height * 0.7f));
+		texto_textfield = GUILayout.TextField(texto_textfield, 10, GUILayout.Width((float)Screen.width * 0.4f), GUILayout.Height((float)Screen.width * 0.03f));
+		if (texto_textfield.Length > 10)
+		{
+			texto_textfield = texto_textfield.Substring(0, 10);
+		}
+		GUILayout.EndArea();
+	}
+
+	public virtual void EstablecerParametrosOnGUI()
+	{
+		mi_skin.textField.fontSize = (int)((float)Screen.width * 0.02f);
+	}
+
+	public virtual System.Collections.IEnumerator CargarEscena(string escena)
+	{
+		if (!cargando_escena)
+		{
+			cargando_escena = true;
+			efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1f);
+			yield return new WaitForSeconds(efecto_sonido_boton.clip.length);
+			Application.LoadLevel(escena);
+		}
+	}
+}
