@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Componente que los scripts de este proyecto solo buscan, activan o desactivan
+public class Controles : MonoBehaviour {
+}
