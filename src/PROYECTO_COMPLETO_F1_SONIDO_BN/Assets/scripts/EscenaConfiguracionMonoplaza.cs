@@ -174,7 +174,7 @@ public class EscenaConfiguracionMonoplaza : MonoBehaviour
 		
 			//COHESION GUI
 			EstablecerBarritasMejoras();
-			PlayerPrefs.SetInt("MejorasResistenciaImpactos",nivel_mejoras_resistencia_neumaticos);
+			PlayerPrefs.SetInt("MejorasResistenciaNeumaticos",nivel_mejoras_resistencia_neumaticos);
 			EstablecerAlfa(boton_mejorar_resistencia_neumaticos, luminosidad_boton);
 			EstablecerLuminosidadBotonesComprar();
 			
@@ -190,7 +190,7 @@ public class EscenaConfiguracionMonoplaza : MonoBehaviour
 		
 			//COHESION GUI
 			EstablecerBarritasMejoras();
-			PlayerPrefs.SetInt("MejorasResistenciaNeumaticos",nivel_mejoras_resistencia_impactos);
+			PlayerPrefs.SetInt("MejorasResistenciaImpactos",nivel_mejoras_resistencia_impactos);
 			EstablecerAlfa(boton_mejorar_resistencia_impactos, luminosidad_boton);
 			EstablecerLuminosidadBotonesComprar();
 			
@@ -368,8 +368,8 @@ public class EscenaConfiguracionMonoplaza : MonoBehaviour
 	public void RecuperarMejorarMonoplazaActualWC() {
 		nivel_mejoras_engine = PlayerPrefs.GetInt("MejorasEngine",0);
 		nivel_mejoras_aerodinamica = PlayerPrefs.GetInt("MejorasAerodinamica",0);
-		nivel_mejoras_resistencia_neumaticos = PlayerPrefs.GetInt("MejorasResistenciaImpactos",0);
-		nivel_mejoras_resistencia_impactos = PlayerPrefs.GetInt("MejorasResistenciaNeumaticos",0);
+		nivel_mejoras_resistencia_neumaticos = PlayerPrefs.GetInt("MejorasResistenciaNeumaticos",0);
+		nivel_mejoras_resistencia_impactos = PlayerPrefs.GetInt("MejorasResistenciaImpactos",0);
 	}	
 	
 	public void AjustarGUI() {
