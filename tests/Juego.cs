@@ -1,4 +1,7 @@
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -7,9 +10,27 @@ using Xunit;
 // Starts a scene as the example does, from cleared PlayerPrefs, and drives it through Motor.
 static class Juego
 {
-	static Juego() => Escenas.Registrar();
+	// the ranking's stand-in on this machine, reached as the http proxy
+	public static readonly int Puerto = PuertoLibre();
 
-	public static void Empezar(string escena)
+	static Juego()
+	{
+		Escenas.Registrar();
+		ServidorRanking.Iniciar(Puerto);
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Puerto);
+	}
+
+	public static int PuertoLibre()
+	{
+		var l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return puerto;
+	}
+
+	// what the earlier screens or the race would leave behind is set in preparar, before the scene is built
+	public static void Empezar(string escena, System.Action preparar = null)
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1f;
@@ -17,6 +38,7 @@ static class Juego
 		VariablesGlobales.lluvia_activa = false;
 		VariablesGlobales.numero_total_vuelta_rapida = 0;
 		VariablesGlobales.coche_seleccionado = 0;
+		preparar?.Invoke();
 		Motor.CargarEscena(escena);
 	}
 
