@@ -37,7 +37,10 @@ public static class Programa
 		string Arg(int i) => orden.Length > i ? orden[i] : throw new ArgumentException($"'{orden[0]}' needs more words");
 		switch (orden[0])
 		{
-			case "escena": Motor.CargarEscena(Arg(1)); break;
+			case "escena":
+				Motor.CargarEscena(Arg(1));
+				Motor.Fotograma();
+				break;
 			case "tocar": Motor.Tocar(Boton(Arg(1)).GetScreenRect().center); break;
 			case "pulsar": Motor.Pulsar(Boton(Arg(1)).GetScreenRect().center); break;
 			case "escribir": Motor.Escribir(int.Parse(Arg(1)), orden.Length > 2 ? orden[2] : ""); break;

@@ -63,6 +63,7 @@ namespace UnityEngine
 			foreach (GameObject g in objetos) g.destruido = true;
 			objetos.Clear();
 			corrutinas.Clear();
+			LineasGUI.Clear();
 			Application.loadedLevelName = nombre;
 			construyendo = true;
 			if (escenas.TryGetValue(nombre, out Action construir)) construir();
