@@ -98,14 +98,15 @@ namespace UnityEngine
 			if (resultado is IEnumerator rutina) IniciarCorrutina(b, rutina);
 		}
 
-		static IEnumerable<MonoBehaviour> Activos() =>
-			objetos.ToList().SelectMany(g => g.componentes.OfType<MonoBehaviour>().ToList())
-				.Where(b => b.enabled && b.gameObject.activeInHierarchy);
+		// the scene's behaviours as they stand; each is checked again just before its call
+		static List<MonoBehaviour> Comportamientos() => objetos.ToList().SelectMany(g => g.componentes.OfType<MonoBehaviour>()).ToList();
+
+		static bool Vivo(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;
 
 		static void Llamar(string metodo)
 		{
-			foreach (MonoBehaviour b in Activos().ToList())
-				if (b.iniciado && b.enabled && b.gameObject.activeInHierarchy) Invocar(b, metodo);
+			foreach (MonoBehaviour b in Comportamientos())
+				if (b.iniciado && Vivo(b)) Invocar(b, metodo);
 		}
 
 		// one frame of 1/30 s of game time
@@ -113,8 +114,8 @@ namespace UnityEngine
 		{
 			fotograma++;
 			Time.time += DuracionFotograma * Time.timeScale;
-			foreach (MonoBehaviour b in Activos().ToList())
-				if (b.despierto && !b.iniciado && b.enabled && b.gameObject.activeInHierarchy)
+			foreach (MonoBehaviour b in Comportamientos())
+				if (b.despierto && !b.iniciado && Vivo(b))
 				{
 					b.iniciado = true;
 					Invocar(b, "Start");
