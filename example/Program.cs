@@ -71,10 +71,10 @@ public static class Programa
 		for (int i = (int)Math.Ceiling(segundos / Motor.DuracionFotograma - 0.001f); i > 0; i--) Motor.Fotograma();
 	}
 
-	static GameObject Objeto(string nombre) =>
+	public static GameObject Objeto(string nombre) =>
 		Motor.Objetos.FirstOrDefault(g => g.name == nombre) ?? throw new ArgumentException($"No object '{nombre}' in this scene");
 
-	static GUITexture Boton(string nombre) =>
+	public static GUITexture Boton(string nombre) =>
 		Objeto(nombre).GetComponent<GUITexture>() ?? throw new ArgumentException($"'{nombre}' is not a GUITexture");
 
 	static GameObject Jugador() =>

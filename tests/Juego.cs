@@ -42,11 +42,11 @@ static class Juego
 		Motor.CargarEscena(escena);
 	}
 
-	public static GameObject Objeto(string nombre) => Motor.Objetos.First(g => g.name == nombre);
+	public static GameObject Objeto(string nombre) => Programa.Objeto(nombre);
 	public static T Componente<T>(string nombre) => Objeto(nombre).GetComponent<T>();
 	public static string Texto(string nombre) => Componente<GUIText>(nombre).text;
-	public static void Tocar(string boton) => Motor.Tocar(Componente<GUITexture>(boton).GetScreenRect().center);
-	public static void Pulsar(string boton) => Motor.Pulsar(Componente<GUITexture>(boton).GetScreenRect().center);
+	public static void Tocar(string boton) => Motor.Tocar(Programa.Boton(boton).GetScreenRect().center);
+	public static void Pulsar(string boton) => Motor.Pulsar(Programa.Boton(boton).GetScreenRect().center);
 	public static void Esperar(float segundos) => Programa.Esperar(segundos);
 
 	// a tap on a button that loads another scene once its sound has played
