@@ -72,7 +72,19 @@ public static class Escenas
 		Camara("CamaraExterior", "ObjetoCamaraExterior", new Vector3(-2f, 1.5f, -4f)).AddComponent<CarSmoothFollow>();
 		new GameObject("VolanteMonoplazaPlayer");
 
-		Cablear(new GameObject("IndicadorVehiculosIA").AddComponent<IndicadorVehiculosIA>());
+		var indicador = new GameObject("IndicadorVehiculosIA");
+		Cablear(indicador.AddComponent<IndicadorVehiculosIA>());
+
+		// what the pause shows starts hidden; the texts that the pause and the indicator show as a whole stand under them
+		foreach (string nombre in new[] { "boton_continuar", "boton_abandonar", "boton_result_vuelta_rapida", "guitext_boton_continuar",
+			"guitext_boton_abandonar", "guitext_boton_result_vuelta_rapida", "boton_ayuda_direccion", "boton_restaurar",
+			"gui_seleccion_ayuda_direccion", "textos", "boton_sonido_motor", "boton_sonido_musica", "marcar_silenciar_sonido_motor",
+			"marcar_silenciar_sonido_musica", "fondo_oscuro" })
+			Hecho(nombre).SetActive(false);
+		Hecho("guitext_ayuda_direccion").transform.parent = Hecho("textos").transform;
+		Hecho("guitext_restaurar_configuracion").transform.parent = Hecho("textos").transform;
+		Hecho("guitext_nombre_piloto").transform.parent = indicador.transform;
+		Hecho("guitexture_fondo").transform.parent = indicador.transform;
 
 		var pit = new GameObject("EntradaPitStop");
 		pit.AddComponent<Collider>();
@@ -87,6 +99,8 @@ public static class Escenas
 		hechos.Clear();
 		botones = 0;
 	}
+
+	static GameObject Hecho(string nombre) => hechos[nombre] as GameObject ?? ((Component)hechos[nombre]).gameObject;
 
 	static GameObject Camara(string nombre, string nombre_camara, Vector3 posicion)
 	{

@@ -103,8 +103,10 @@ public class CarreraTests
 	public void LaPausaAjustaElCocheYLoAplicaAlContinuar()
 	{
 		Carrera("SPAIN", "VUELTA_RAPIDA");
+		Assert.DoesNotContain("guitext_ayuda_direccion", Programa.Pantalla());
 		Juego.Tocar("boton_menu_ajustes");
 		Assert.Equal(0f, Time.timeScale);
+		Assert.Contains("guitext_ayuda_direccion: Steering help", Programa.Pantalla());
 		Assert.True(Juego.Objeto("boton_abandonar").activeSelf);
 		Assert.False(Juego.Objeto("boton_result_vuelta_rapida").activeSelf);
 		Assert.Equal(new[] { "1", "-   ADJUST CONTROL SENSITIVITY   +", "1", "-   ADJUST BRAKES  +" }, Motor.LineasGUI);
@@ -123,6 +125,7 @@ public class CarreraTests
 		Assert.Equal(0.5f, Parametros.GetInputFrenos());
 		Assert.False(Parametros.GetAyudaDireccion());
 		Assert.Empty(Motor.LineasGUI);
+		Assert.DoesNotContain("guitext_ayuda_direccion", Programa.Pantalla());
 
 		Juego.Tocar("boton_menu_ajustes");
 		Juego.Tocar("boton_restaurar");
