@@ -34,6 +34,7 @@ public class EscenaIntroducirNombre : MonoBehaviour
 	public virtual void Awake()
 	{
 		nombre_piloto_grande.text = PlayerPrefs.GetString("NombrePiloto", "---");
+		texto_textfield = PlayerPrefs.GetString("NombrePiloto", string.Empty);
 		efecto_sonido_boton = (AudioSource)GetComponent(typeof(AudioSource));
 		EstablecerParametrosOnGUI();
 	}
