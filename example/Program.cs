@@ -111,5 +111,5 @@ public static class Programa
 	}
 
 	static string Texto(object valor) =>
-		valor is Array lista ? "[" + string.Join(", ", lista.Cast<object>().Select(Texto)) + "]" : Convert.ToString(valor, CultureInfo.InvariantCulture) ?? "null";
+		valor is null ? "null" : valor is Array lista ? "[" + string.Join(", ", lista.Cast<object>().Select(Texto)) + "]" : Convert.ToString(valor, CultureInfo.InvariantCulture);
 }

@@ -116,7 +116,7 @@ public class EscenaIntroducirDatosRankingOnline : MonoBehaviour
 		string url = "http://www.scores.example/Unity3D/HighScoreFormulaUnlimited_2014.php";
 		WWW w = new WWW(url, form);
 		yield return w;
-		guitext_info_server.text = TextoJuego.datos_recibidos;
+		guitext_info_server.text = w.error == null ? TextoJuego.datos_recibidos : w.error;
 	}
 
 	public virtual void AjustarGUI()

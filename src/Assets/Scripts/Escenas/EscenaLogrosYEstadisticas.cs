@@ -69,8 +69,8 @@ public class EscenaLogrosYEstadisticas : MonoBehaviour {
 				
 			}
 			else {
-				guitext_datos_media_puntos_carrera.text = "0" + "/10";
-				guitext_datos_categoria_piloto.text =  "---";
+				guitext_datos_media_puntos_carrera.text = "---";
+				guitext_datos_categoria_piloto.text =  "0" + "/10";
 			}
 		
 	}

@@ -133,7 +133,7 @@ public class EscenaConfiguracionMonoplaza : MonoBehaviour
 		}
 		
 		//PULSAR BOTON
-		if(Input.touchCount==0 && boton_mejorar_engine_pulsado == nv)
+		if(Input.touchCount==0 && boton_mejorar_engine_pulsado == nv && dinero >= 10000)
 		{
 			//ACTUALIZAR VARIABLES
 			boton_mejorar_engine_pulsado = false; 
@@ -149,7 +149,7 @@ public class EscenaConfiguracionMonoplaza : MonoBehaviour
 			//SONIDO COMPRAR
 			efecto_sonido_boton.PlayOneShot(clip_sonido_comprar);
 		}
-		else if(Input.touchCount==0 && boton_mejorar_aerodinamica_pulsado == nv)
+		else if(Input.touchCount==0 && boton_mejorar_aerodinamica_pulsado == nv && dinero >= 10000)
 		{
 			//ACTUALIZAR VARIABLES
 			boton_mejorar_aerodinamica_pulsado = false; 
@@ -165,7 +165,7 @@ public class EscenaConfiguracionMonoplaza : MonoBehaviour
 			//SONIDO COMPRAR
 			efecto_sonido_boton.PlayOneShot(clip_sonido_comprar);
 		}
-		else if(Input.touchCount==0 && boton_mejorar_resistencia_neumaticos_pulsado == nv)
+		else if(Input.touchCount==0 && boton_mejorar_resistencia_neumaticos_pulsado == nv && dinero >= 10000)
 		{
 			//ACTUALIZAR VARIABLES
 			boton_mejorar_resistencia_neumaticos_pulsado = false; 
@@ -181,7 +181,7 @@ public class EscenaConfiguracionMonoplaza : MonoBehaviour
 			//SONIDO COMPRAR
 			efecto_sonido_boton.PlayOneShot(clip_sonido_comprar);
 		}
-		else if(Input.touchCount==0 && boton_mejorar_resistencia_impactos_pulsado == nv)
+		else if(Input.touchCount==0 && boton_mejorar_resistencia_impactos_pulsado == nv && dinero >= 10000)
 		{
 			//ACTUALIZAR VARIABLES
 			boton_mejorar_resistencia_impactos_pulsado = false;

@@ -564,7 +564,7 @@ public class EntradaPitStop : MonoBehaviour
 				rect_aux = gui_colocar_rueda_monoplaza_2.guiTexture.pixelInset;
 				rect_aux.x = aux_x;
 				gui_colocar_rueda_monoplaza_2.guiTexture.pixelInset = rect_aux;
-				aux_y = gui_colocar_rueda_monoplaza_1.guiTexture.pixelInset.y;
+				aux_y = gui_colocar_rueda_monoplaza_0.guiTexture.pixelInset.y;
 				rect_aux = gui_colocar_rueda_monoplaza_2.guiTexture.pixelInset;
 				rect_aux.y = aux_y;
 				gui_colocar_rueda_monoplaza_2.guiTexture.pixelInset = rect_aux;
