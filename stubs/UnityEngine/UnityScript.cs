@@ -1,8 +1,6 @@
-// Stand-in for the UnityScript runtime pieces that the decompiled scripts use: UnityScript.Lang.Array and
-// Boo.Lang.Runtime.RuntimeServices.op_Addition.
+// Stand-in for the UnityScript runtime piece that the decompiled scripts use: UnityScript.Lang.Array.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace UnityScript.Lang
 {
@@ -29,14 +27,5 @@ namespace UnityScript.Lang
 				if (elementos[i] != null) lista.SetValue(elementos[i], i);
 			return lista;
 		}
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		// the string joined with x's text
-		public static string op_Addition(string lhs, object rhs) => lhs + Convert.ToString(rhs, CultureInfo.InvariantCulture);
 	}
 }

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class EscenaIntroducirDatosRankingOnline : MonoBehaviour
@@ -59,13 +57,11 @@ public class EscenaIntroducirDatosRankingOnline : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		int num = 0;
-		while (num < Input.touchCount)
+		for (int i = 0; i < Input.touchCount; i++)
 		{
-			if (Input.GetTouch(num).phase == TouchPhase.Began)
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
 			{
-				input_position = Input.GetTouch(num).position;
+				input_position = Input.GetTouch(i).position;
 				if (boton_ver_clasificacion_online.HitTest(input_position))
 				{
 					boton_ver_clasificacion_online_pulsado = true;
@@ -80,17 +76,16 @@ public class EscenaIntroducirDatosRankingOnline : MonoBehaviour
 					boton_subir_puntuacion_online_pulsado = false;
 				}
 			}
-			num++;
 		}
-		if (!(Input.touchCount > 0))
+		if (Input.touchCount == 0)
 		{
-			if (boton_ver_clasificacion_online_pulsado == flag)
+			if (boton_ver_clasificacion_online_pulsado)
 			{
 				StartCoroutine(CargarEscena("ESCENA_MOSTRAR_LISTADO_RANKING"));
 			}
 			else
 			{
-				if (boton_subir_puntuacion_online_pulsado != flag)
+				if (!boton_subir_puntuacion_online_pulsado)
 				{
 					return;
 				}
@@ -121,7 +116,7 @@ public class EscenaIntroducirDatosRankingOnline : MonoBehaviour
 
 	public virtual void AjustarGUI()
 	{
-		guitext_circuito.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(TextoJuego.circuito, ": "), VariablesGlobales.circuito_vuelta_rapida);
+		guitext_circuito.text = TextoJuego.circuito + ": " + VariablesGlobales.circuito_vuelta_rapida;
 		titulo.text = TextoJuego.mejor_tiempo_vuelta;
 		guitext_info_server.gameObject.SetActive(false);
 		guitext_boton_ver_clasificacion_online.text = TextoJuego.boton_ranking_mejores_tiempos;
@@ -130,12 +125,12 @@ public class EscenaIntroducirDatosRankingOnline : MonoBehaviour
 
 	public virtual void EstablecerTiempos()
 	{
-		float num = VariablesGlobales.tiempo_vuelta_rapida;
-		int num2 = (int)(num / 60f);
-		int num3 = (int)(num % 60f);
-		int num4 = (int)(num * 100f % 100f);
-		texto_tiempo_vuelta_ranking_online = $"{num2:00}:{num3:00}:{num4:00}";
-		guitext_tiempo_crono.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(TextoJuego.mejor_tiempo_vuelta, ": "), texto_tiempo_vuelta_ranking_online);
+		float tiempo = VariablesGlobales.tiempo_vuelta_rapida;
+		int minutos = (int)(tiempo / 60f);
+		int segundos = (int)(tiempo % 60f);
+		int centesimas = (int)(tiempo * 100f % 100f);
+		texto_tiempo_vuelta_ranking_online = $"{minutos:00}:{segundos:00}:{centesimas:00}";
+		guitext_tiempo_crono.text = TextoJuego.mejor_tiempo_vuelta + ": " + texto_tiempo_vuelta_ranking_online;
 	}
 
 	public virtual System.Collections.IEnumerator CargarEscena(string escena)

@@ -46,22 +46,19 @@ public class EscenaIntroducirNombre : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		int num = 0;
-		while (num < Input.touchCount)
+		for (int i = 0; i < Input.touchCount; i++)
 		{
-			if (Input.GetTouch(num).phase == TouchPhase.Began)
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
 			{
-				input_position = Input.GetTouch(num).position;
+				input_position = Input.GetTouch(i).position;
 				if (boton_guardar_configuracion.HitTest(input_position))
 				{
 					boton_guardar_configuracion_pulsado = true;
 				}
 			}
-			num++;
 		}
 		nombre_piloto_grande.text = texto_textfield;
-		if (Input.touchCount == 0 && boton_guardar_configuracion_pulsado == flag)
+		if (Input.touchCount == 0 && boton_guardar_configuracion_pulsado)
 		{
 			boton_guardar_configuracion_pulsado = false;
 			PlayerPrefs.SetString("NombrePiloto", texto_textfield);
@@ -78,8 +75,8 @@ public class EscenaIntroducirNombre : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = mi_skin;
-		GUILayout.BeginArea(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.5f, Screen.width, (float)Screen.height * 0.7f));
-		texto_textfield = GUILayout.TextField(texto_textfield, 10, GUILayout.Width((float)Screen.width * 0.4f), GUILayout.Height((float)Screen.width * 0.03f));
+		GUILayout.BeginArea(new Rect(Screen.width * 0.3f, Screen.height * 0.5f, Screen.width, Screen.height * 0.7f));
+		texto_textfield = GUILayout.TextField(texto_textfield, 10, GUILayout.Width(Screen.width * 0.4f), GUILayout.Height(Screen.width * 0.03f));
 		if (texto_textfield.Length > 10)
 		{
 			texto_textfield = texto_textfield.Substring(0, 10);
@@ -89,7 +86,7 @@ public class EscenaIntroducirNombre : MonoBehaviour
 
 	public virtual void EstablecerParametrosOnGUI()
 	{
-		mi_skin.textField.fontSize = (int)((float)Screen.width * 0.02f);
+		mi_skin.textField.fontSize = (int)(Screen.width * 0.02f);
 	}
 
 	public virtual System.Collections.IEnumerator CargarEscena(string escena)

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
@@ -40,15 +39,11 @@ public class EscenaListadoClasificacion : MonoBehaviour
 		Publicidad.MostrarIntersticialAdmob();
 		efecto_sonido_boton = (AudioSource)GetComponent(typeof(AudioSource));
 		matriz_puntuaciones = new int[12, 18];
-		string empty = string.Empty;
-		int i = 0;
-		for (int num = 12; i < num; i++)
+		for (int i = 0; i < 12; i++)
 		{
-			int j = 0;
-			for (int num2 = 18; j < num2; j++)
+			for (int j = 0; j < 18; j++)
 			{
-				empty = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PUNTUACION_PLAYER_", i), "_CIRCUITO_"), j);
-				matriz_puntuaciones[i, j] = PlayerPrefs.GetInt(empty);
+				matriz_puntuaciones[i, j] = PlayerPrefs.GetInt("PUNTUACION_PLAYER_" + i + "_CIRCUITO_" + j);
 			}
 		}
 		array_puntuaciones_totales = (int[])new Array(12).ToBuiltin(typeof(int));
@@ -75,21 +70,18 @@ public class EscenaListadoClasificacion : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		int num = 0;
-		while (num < Input.touchCount)
+		for (int i = 0; i < Input.touchCount; i++)
 		{
-			if (Input.GetTouch(num).phase == TouchPhase.Began)
+			if (Input.GetTouch(i).phase == TouchPhase.Began)
 			{
-				input_position = Input.GetTouch(num).position;
+				input_position = Input.GetTouch(i).position;
 				if (boton_continuar_mundial.HitTest(input_position) && PlayerPrefs.GetInt("BotonContinuarMundialActivado", 0) == 1)
 				{
 					boton_continuar_mundial_pulsado = true;
 				}
 			}
-			num++;
 		}
-		if (Input.touchCount == 0 && boton_continuar_mundial_pulsado == flag)
+		if (Input.touchCount == 0 && boton_continuar_mundial_pulsado)
 		{
 			VariablesGlobales.modo_juego = "WORLD_CHAMPIONSHIP";
 			StartCoroutine(CargarEscena("ESCENA_CONFIGURACION_MONOPLAZA"));
@@ -98,11 +90,9 @@ public class EscenaListadoClasificacion : MonoBehaviour
 
 	public virtual void CalcularPuntuacionTotal()
 	{
-		int i = 0;
-		for (int num = 12; i < num; i++)
+		for (int i = 0; i < 12; i++)
 		{
-			int j = 0;
-			for (int num2 = 18; j < num2; j++)
+			for (int j = 0; j < 18; j++)
 			{
 				array_puntuaciones_totales[i] += matriz_puntuaciones[i, j];
 			}
@@ -121,7 +111,7 @@ public class EscenaListadoClasificacion : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUILayout.BeginArea(new Rect((float)Screen.width * 0.025f, (float)Screen.height * 0.15f, (float)Screen.width * 0.95f, (float)Screen.height * 0.8f));
+		GUILayout.BeginArea(new Rect(Screen.width * 0.025f, Screen.height * 0.15f, Screen.width * 0.95f, Screen.height * 0.8f));
 		GUILayout.BeginHorizontal();
 		GUI.skin = mi_skin_tabla_cabecera;
 		GUILayout.Label("PILOT", GUILayout.Width(ancho_fila * 2f));
@@ -146,30 +136,29 @@ public class EscenaListadoClasificacion : MonoBehaviour
 		GUILayout.Label("Total", GUILayout.Width(ancho_fila));
 		GUILayout.EndHorizontal();
 		GUI.skin = mi_skin_tabla;
-		int i = 0;
-		for (int num = 12; i < num; i++)
+		for (int i = 0; i < 12; i++)
 		{
 			GUILayout.BeginHorizontal();
 			GUILayout.Label(array_pilotos[i], GUILayout.Width(ancho_fila * 2f));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 0]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 1]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 2]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 3]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 4]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 5]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 6]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 7]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 8]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 9]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 10]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 11]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 12]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 13]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 14]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 15]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 16]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, matriz_puntuaciones[i, 17]), GUILayout.Width(ancho_fila));
-			GUILayout.Label(RuntimeServices.op_Addition(string.Empty, array_puntuaciones_totales[i]), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 0].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 1].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 2].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 3].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 4].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 5].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 6].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 7].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 8].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 9].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 10].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 11].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 12].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 13].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 14].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 15].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 16].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(matriz_puntuaciones[i, 17].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(array_puntuaciones_totales[i].ToString(), GUILayout.Width(ancho_fila));
 			GUILayout.EndHorizontal();
 		}
 		GUILayout.EndArea();
@@ -179,17 +168,16 @@ public class EscenaListadoClasificacion : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("BotonContinuarMundialActivado", 0) == 1)
 		{
-			int num = 1;
 			Color color = guitext_boton_continuar_mundial.color;
-			float num3 = color.a = num;
-			Color color3 = guitext_boton_continuar_mundial.color = color;
+			color.a = 1f;
+			guitext_boton_continuar_mundial.color = color;
 		}
 		else
 		{
-			Color color4 = guitext_boton_continuar_mundial.color;
-			float num5 = color4.a = 0.3f;
-			Color color6 = guitext_boton_continuar_mundial.color = color4;
-			((IluminacionPeriodicaGUIText)((Component)guitext_boton_continuar_mundial).GetComponent(typeof(IluminacionPeriodicaGUIText))).enabled = false;
+			Color color = guitext_boton_continuar_mundial.color;
+			color.a = 0.3f;
+			guitext_boton_continuar_mundial.color = color;
+			((IluminacionPeriodicaGUIText)guitext_boton_continuar_mundial.GetComponent(typeof(IluminacionPeriodicaGUIText))).enabled = false;
 		}
 		titulo.text = TextoJuego.clasificacion_campeonato_del_mundo;
 		guitext_boton_continuar_mundial.text = TextoJuego.boton_continuar_mundial;
