@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class CambioCamara : MonoBehaviour
@@ -30,8 +29,8 @@ public class CambioCamara : MonoBehaviour
     {
         this.camara_exterior.SetActive(false);
         this.camara_cabina.SetActive(true);
-        this.script_camara_exterior = (CarSmoothFollow)(((CarSmoothFollow)(this.camara_exterior.GetComponent(typeof(CarSmoothFollow)))));
-        this.script_camara_cabina = (CamaraCabina)(((CamaraCabina)(this.camara_cabina.GetComponent(typeof(CamaraCabina)))));
+        this.script_camara_exterior = (CarSmoothFollow)this.camara_exterior.GetComponent(typeof(CarSmoothFollow));
+        this.script_camara_cabina = (CamaraCabina)this.camara_cabina.GetComponent(typeof(CamaraCabina));
         this.estado_camara = 3;
         this.volante_monoplaza_player = GameObject.Find("VolanteMonoplazaPlayer");
     }
@@ -43,7 +42,7 @@ public class CambioCamara : MonoBehaviour
         {
             if ((Input.GetTouch(i).phase == TouchPhase.Began))
             {
-                if ((this.boton_cambio_camara.HitTest(((Vector3)(Input.GetTouch(i).position))) 
+                if ((this.boton_cambio_camara.HitTest(Input.GetTouch(i).position) 
                             && this.boton_cambio_camara.gameObject.activeSelf))
                 {
                     this.boton_cambio_camara_pulsado = true;
@@ -68,7 +67,7 @@ public class CambioCamara : MonoBehaviour
         if ((this.estado_camara == 0))
         {
             this.script_camara_exterior.SetAltura(0.9f);
-            this.script_camara_exterior.SetDistancia(((float)(5)));
+            this.script_camara_exterior.SetDistancia(5f);
             this.camara_exterior.SetActive(true);
             this.camara_cabina.SetActive(false);
             this.volante_monoplaza_player.SetActive(false);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ConfiguracionRenderSetting : MonoBehaviour
@@ -20,12 +19,12 @@ public class ConfiguracionRenderSetting : MonoBehaviour
     
     public virtual void Start()
     {
-        this.luz = (Light)(((Light)(GameObject.Find("Luz_1").GetComponent(typeof(Light)))));
+        this.luz = (Light)GameObject.Find("Luz_1").GetComponent(typeof(Light));
         if (VariablesGlobales.lluvia_activa)
         {
             RenderSettings.fogMode = FogMode.Exponential;
-            RenderSettings.fogStartDistance = ((float)(20));
-            RenderSettings.fogEndDistance = ((float)(100));
+            RenderSettings.fogStartDistance = 20f;
+            RenderSettings.fogEndDistance = 100f;
             RenderSettings.fogDensity = 0.003f;
             RenderSettings.fogColor = this.color_niebla_lluvia;
             RenderSettings.fog = true;
@@ -40,8 +39,8 @@ public class ConfiguracionRenderSetting : MonoBehaviour
         else
         {
             RenderSettings.fogMode = FogMode.Linear;
-            RenderSettings.fogStartDistance = ((float)(500));
-            RenderSettings.fogEndDistance = ((float)(1500));
+            RenderSettings.fogStartDistance = 500f;
+            RenderSettings.fogEndDistance = 1500f;
             RenderSettings.fogDensity = 0.0001f;
             RenderSettings.fogColor = this.color_niebla_despejado;
             RenderSettings.fog = true;
@@ -57,7 +56,7 @@ public class ConfiguracionRenderSetting : MonoBehaviour
         {
             this.luz.light.shadows = LightShadows.Hard;
             this.luz.light.shadowStrength = 0.7f;
-            this.luz.light.shadowBias = ((float)(0));
+            this.luz.light.shadowBias = 0f;
         }
         else
         {
@@ -83,7 +82,7 @@ public class ConfiguracionRenderSetting : MonoBehaviour
             {
                 if ((this.array_skybox_soleado.Length > 0))
                 {
-                    int numero_skybox = ((int)(UnityEngine.Random.Range(0, this.array_skybox_soleado.Length)));
+                    int numero_skybox = UnityEngine.Random.Range(0, this.array_skybox_soleado.Length);
                     RenderSettings.skybox = this.array_skybox_soleado[numero_skybox];
                 }
             }

@@ -26,7 +26,7 @@ public class ConfiguradorPartida : MonoBehaviour
     
     public virtual void Awake()
     {
-        this.script_control_luces_traseras = (ControlLucesTraseras)(((ControlLucesTraseras)(this.GetComponent(typeof(ControlLucesTraseras)))));
+        this.script_control_luces_traseras = (ControlLucesTraseras)this.GetComponent(typeof(ControlLucesTraseras));
         if ((UnityEngine.PlayerPrefs.GetString("Dificultad", "Easy") == "Easy"))
         {
             this.engine_maximo_ia = 210;
@@ -84,7 +84,7 @@ public class ConfiguradorPartida : MonoBehaviour
             {
                 this.script_control_luces_traseras.enabled = false;
             }
-            this.indice_posicion_salida_player = ((int)(UnityEngine.Random.Range(0, 12)));
+            this.indice_posicion_salida_player = UnityEngine.Random.Range(0, 12);
             this.player = ((GameObject)(UnityEngine.Object.Instantiate(this.prefab_formula_1_player, this.array_puntos_instanciar_monoplazas[this.indice_posicion_salida_player].transform.position, this.array_puntos_instanciar_monoplazas[this.indice_posicion_salida_player].transform.rotation)));
             this.array_formula_1_ia = ((GameObject[])(new Array(11).ToBuiltin(typeof(GameObject))));
             int indice_ia = 0;
@@ -115,7 +115,7 @@ public class ConfiguradorPartida : MonoBehaviour
             this.player = ((GameObject)(UnityEngine.Object.Instantiate(this.prefab_formula_1_player, this.array_puntos_instanciar_monoplazas[0].transform.position, this.array_puntos_instanciar_monoplazas[0].transform.rotation)));
             this.script_control_luces_traseras.enabled = false;
         }
-        this.script_parametros_coche = (ParametrosCoche)(((ParametrosCoche)(this.player.GetComponent(typeof(ParametrosCoche)))));
+        this.script_parametros_coche = (ParametrosCoche)this.player.GetComponent(typeof(ParametrosCoche));
         this.AjustarParametrosLluviaPlayer();
         this.EstablecerConfiguracionMonoplazaPlayer();
     }
@@ -125,8 +125,8 @@ public class ConfiguradorPartida : MonoBehaviour
         this.script_parametros_coche.SetEngineTorque(this.script_parametros_coche.GetEngineTorque() + 
             UnityEngine.PlayerPrefs.GetInt("MejorasEngine", 0) * 1.6f + 
             UnityEngine.PlayerPrefs.GetInt("MejorasAerodinamica", 0) * 1.7f);
-        this.script_parametros_coche.SetResistenciaImpactos(((float)(UnityEngine.PlayerPrefs.GetInt("MejorasResistenciaImpactos", 0))));
-        this.script_parametros_coche.SetResistenciaNeumaticos(((float)(UnityEngine.PlayerPrefs.GetInt("MejorasResistenciaNeumaticos", 0))));
+        this.script_parametros_coche.SetResistenciaImpactos(UnityEngine.PlayerPrefs.GetInt("MejorasResistenciaImpactos", 0));
+        this.script_parametros_coche.SetResistenciaNeumaticos(UnityEngine.PlayerPrefs.GetInt("MejorasResistenciaNeumaticos", 0));
     }
     
     public virtual void AjustarParametrosIA()
@@ -134,7 +134,7 @@ public class ConfiguradorPartida : MonoBehaviour
         for (int i = 0; (i < this.array_formula_1_ia.Length); i++)
         {
             this.script_control_monoplaza_ia = ((ControlMonoplazaIA)(this.array_formula_1_ia[i].GetComponent("ControlMonoplazaIA")));
-            this.script_control_monoplaza_ia.SetEngineTorque(((int)((this.engine_maximo_ia - (i * 2)))));
+            this.script_control_monoplaza_ia.SetEngineTorque(this.engine_maximo_ia - (i * 2));
         }
     }
     
@@ -172,7 +172,7 @@ public class ConfiguradorPartida : MonoBehaviour
             for (int i = 0; (i < 11); i++)
             {
                 this.script_control_monoplaza_ia = ((ControlMonoplazaIA)(this.array_formula_1_ia[i].GetComponent("ControlMonoplazaIA")));
-                this.script_control_monoplaza_ia.SetEngineTorque(((int)((this.script_control_monoplaza_ia.GetEngineTorque() - 15))));
+                this.script_control_monoplaza_ia.SetEngineTorque(this.script_control_monoplaza_ia.GetEngineTorque() - 15);
             }
         }
         else
